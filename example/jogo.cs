@@ -23,14 +23,15 @@ public static class jogo
     {
         int quadros = 1;
         var teclas = new List<KeyCode>();
-        Input.horizontal = 0;
         foreach (var palavra in texto.Split(' ', StringSplitOptions.RemoveEmptyEntries))
         {
             if (int.TryParse(palavra, out var n)) quadros = n;
             else if (palavra == "LeftArrow") Input.horizontal = -1;
             else if (palavra == "RightArrow") Input.horizontal = 1;
             else if (Enum.TryParse<KeyCode>(palavra, out var tecla)) teclas.Add(tecla);
-            else clicar(palavra);
+            else // botão: o método público de um script ativo da cena
+                foreach (var s in cenas.scripts.Where(s => s.gameObject.activeSelf).ToList())
+                    s.GetType().GetMethod(palavra, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly)?.Invoke(s, null);
         }
         for (int i = 0; i < quadros; i++)
         {
@@ -38,13 +39,6 @@ public static class jogo
             Engine.Frame();
         }
         Input.horizontal = 0;
-    }
-
-    // botão: o método público de um script ativo da cena
-    static void clicar(string metodo)
-    {
-        foreach (var s in cenas.scripts.Where(s => s.gameObject.activeSelf).ToList())
-            s.GetType().GetMethod(metodo, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly)?.Invoke(s, null);
     }
 
     // a cena ativa e cada objeto ativo com posição, texto e animação

@@ -22,7 +22,6 @@ namespace UnityEngine
         public static void Load(string name)
         {
             objects.Clear();
-            destroyed.Clear();
             invokes.Clear();
             touching.Clear();
             toLoad = null;
@@ -70,29 +69,10 @@ namespace UnityEngine
         internal static IEnumerable<BoxCollider2D> Boxes() =>
             objects.Where(o => o.activeSelf).Select(o => o.GetComponent<BoxCollider2D>()).Where(b => b != null);
 
-        static (float x0, float y0, float x1, float y1) Box(BoxCollider2D b)
+        internal static (float x0, float y0, float x1, float y1) Box(BoxCollider2D b)
         {
             var p = b.transform.position;
             return (p.x - b.size.x / 2, p.y - b.size.y / 2, p.x + b.size.x / 2, p.y + b.size.y / 2);
-        }
-
-        // whether the segment from origin, direction x distance long, meets the box
-        internal static bool Meets(BoxCollider2D b, Vector2 origin, Vector2 direction, float distance)
-        {
-            var (x0, y0, x1, y1) = Box(b);
-            float t0 = 0, t1 = distance;
-            foreach (var (o, d, min, max) in new[] { (origin.x, direction.x, x0, x1), (origin.y, direction.y, y0, y1) })
-            {
-                if (d == 0)
-                {
-                    if (o < min || o > max) return false;
-                    continue;
-                }
-                float a = (min - o) / d, z = (max - o) / d;
-                t0 = Math.Max(t0, Math.Min(a, z));
-                t1 = Math.Min(t1, Math.Max(a, z));
-            }
-            return t0 <= t1;
         }
 
         static void Step(float dt)

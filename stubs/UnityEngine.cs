@@ -191,8 +191,27 @@ namespace UnityEngine
         public static Vector2 gravity = new Vector2(0, -9.81f);
 
         // hits when the segment meets a box whose object's layer is in layerMask
-        public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance, int layerMask) =>
-            new RaycastHit2D { hit = Engine.Boxes().Any(b => (layerMask & (1 << b.gameObject.layer)) != 0 && Engine.Meets(b, origin, direction, distance)) };
+        public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance, int layerMask)
+        {
+            foreach (var b in Engine.Boxes().Where(b => (layerMask & (1 << b.gameObject.layer)) != 0))
+            {
+                var (x0, y0, x1, y1) = Engine.Box(b);
+                float t0 = 0, t1 = distance;
+                foreach (var (o, d, min, max) in new[] { (origin.x, direction.x, x0, x1), (origin.y, direction.y, y0, y1) })
+                {
+                    if (d == 0)
+                    {
+                        if (o < min || o > max) t1 = -1;
+                        continue;
+                    }
+                    float a = (min - o) / d, z = (max - o) / d;
+                    t0 = Math.Max(t0, Math.Min(a, z));
+                    t1 = Math.Min(t1, Math.Max(a, z));
+                }
+                if (t0 <= t1) return new RaycastHit2D { hit = true };
+            }
+            return new RaycastHit2D();
+        }
     }
 }
 
