@@ -9,7 +9,7 @@ using Xunit;
 // o motor substituto é estático
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// cada trabalho do jogo, jogado pelo exemplo: cena pelo nome, teclas, cliques e quadros
+// cada parte do jogo, jogada pelo exemplo: cena pelo nome, teclas, cliques e quadros
 public class testes
 {
     static readonly string[] tags = { "notai", "notar", "notab", "notamb" };
